@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace ValvaTor.FormulaCRacing
+{
+    public partial class App : Application
+    {
+    }
+}
