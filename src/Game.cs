@@ -89,7 +89,7 @@ namespace ValvaTor.FormulaCRacing
         public void Start()
         {
             InitPlayerDetails();
-            currentPlayer = players[0];
+            CurrentPlayer = players[0];
         }
 
         public void RollDice()
@@ -320,7 +320,7 @@ namespace ValvaTor.FormulaCRacing
             
                 if (p.Name == String.Empty)
                 {
-                    p.Name = "Player " + i.ToString();
+                    p.Name = "Player " + (i + 1).ToString();
                 }
                 p.Position = 0;
                 p.Status = PlayerStatus.Normal;
