@@ -109,6 +109,10 @@ namespace ValvaTor.FormulaCRacing
             _2n_2.BaselineAlignment = BaselineAlignment.Subscript;
             _2n_2.Inlines.Add("2n+2");
 
+            Span _2n_1 = new Span();
+            _2n_1.BaselineAlignment = BaselineAlignment.Subscript;
+            _2n_1.Inlines.Add("2n+1");
+
             Span c = new Span();
             c.Inlines.Add("C");
             Span h = new Span();
@@ -138,7 +142,7 @@ namespace ValvaTor.FormulaCRacing
                 span.Inlines.Add(c);
                 span.Inlines.Add(n);
                 span.Inlines.Add(h);
-                span.Inlines.Add(_2n);
+                span.Inlines.Add(_2n_1);
                 span.Inlines.Add(o);
                 span.Inlines.Add(h2);
             }
