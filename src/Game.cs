@@ -136,12 +136,14 @@ namespace ValvaTor.FormulaCRacing
                 MessageBox.Show(currentPlayer.Name + " miss turn. Next player's turn.", currentPlayer.Name);
                 CurrentPlayer.Status = PlayerStatus.Normal;
                 CurrentPlayer = GetNextPlayer();
+                CheckCurrentPlayerStatus();
             }
             else if (currentPlayer.Status == PlayerStatus.Miss2Turn)
             {
                 MessageBox.Show(currentPlayer.Name + " miss turn. Next player's turn.", currentPlayer.Name);
                 CurrentPlayer.Status = PlayerStatus.Miss1Turn;
                 CurrentPlayer = GetNextPlayer();
+                CheckCurrentPlayerStatus();
             }
             else if (currentPlayer.Status == PlayerStatus.Stucked)
             {
@@ -157,6 +159,7 @@ namespace ValvaTor.FormulaCRacing
                 }
 
                 CurrentPlayer = GetNextPlayer();
+                CheckCurrentPlayerStatus();
 
             }
         }

@@ -74,6 +74,7 @@ namespace ValvaTor.FormulaCRacing
             }
             
             oakf.Duration = new Duration(TimeSpan.FromMilliseconds(duration * 6));
+            oakf.FillBehavior = FillBehavior.Stop;
 
             {
             Storyboard s = new Storyboard();
@@ -116,8 +117,12 @@ namespace ValvaTor.FormulaCRacing
 
         private void OnGoto(object sender, RoutedEventArgs e)
         {
-            Game.GetInstance().Dice.Number = Convert.ToInt16(gotoTextBox.Text);
-            Game.GetInstance().NextTurn();
+            short number;
+            if (Int16.TryParse(gotoTextBox.Text, out number))
+            {
+                Game.GetInstance().Dice.Number = number;
+                Game.GetInstance().NextTurn();
+            }
         }
     }
 }
