@@ -41,15 +41,12 @@ namespace ValvaTor.FormulaCRacing
             {
                 file = "Images/dice6.png";
             }
-            BitmapImage image = new BitmapImage(new Uri(file, UriKind.Relative));
-            return image;
+            return new BitmapImage(new Uri(file, UriKind.Relative));
         }
 
         private void OnClick(object sender, RoutedEventArgs e)
         {
-            BitmapImage image = new BitmapImage(new Uri("dice2.png", UriKind.Relative));
-            
-            imagedice1.Source = image;
+            imagedice1.Source = new BitmapImage(new Uri("dice2.png", UriKind.Relative));
            
             double duration = 100;
             Random random = new Random();
@@ -64,19 +61,18 @@ namespace ValvaTor.FormulaCRacing
             }
             ObjectAnimationUsingKeyFrames oakf = new ObjectAnimationUsingKeyFrames();
           
-            double j = 100;
-            foreach (int index in diceNumbers)
+            double time = 100;
+            foreach (int number in diceNumbers)
             {
-                j += duration;
-                KeyTime keyTime = KeyTime.FromTimeSpan(TimeSpan.FromMilliseconds(j));
-                DiscreteObjectKeyFrame dokf = new DiscreteObjectKeyFrame(GetDicefaceImage(index), keyTime);
+                time += duration;
+                KeyTime keyTime = KeyTime.FromTimeSpan(TimeSpan.FromMilliseconds(time));
+                DiscreteObjectKeyFrame dokf = new DiscreteObjectKeyFrame(GetDicefaceImage(number), keyTime);
                 oakf.KeyFrames.Add(dokf);
             }
             
             oakf.Duration = new Duration(TimeSpan.FromMilliseconds(duration * 6));
             oakf.FillBehavior = FillBehavior.Stop;
 
-            {
             Storyboard s = new Storyboard();
             
             Storyboard.SetTargetProperty(oakf, new PropertyPath(Image.SourceProperty));
@@ -84,8 +80,6 @@ namespace ValvaTor.FormulaCRacing
             
             imagedice2.BeginStoryboard(s);
             imagedice1.Source = GetDicefaceImage(5);
-           
-            }
 
             
 

@@ -42,7 +42,7 @@ namespace ValvaTor.FormulaCRacing
             if (IsInitialized == true)
             {
                 ComboBox comboBox = sender as ComboBox;
-                int index = Convert.ToInt16(comboBox.SelectedIndex);
+                int index = comboBox.SelectedIndex;
                 if(index == 0)
                 {
                     player3Name.IsEnabled=false;
